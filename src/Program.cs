@@ -34,9 +34,8 @@ namespace VelroMex
 			catch
 			{ }         
 
-			// This relative path resolves against the current working directory, not the
-			// launcher's folder.
-			var proc = Process.Start(@".\Resources\ELTADORMutuellesInfos.exe");
+			// This path resolves against the launcher's folder, not the current working directory.
+			var proc = Process.Start(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Resources\ELTADORMutuellesInfos.exe"));
 			// Process.Start can return null when no new process is started.
 			if (proc != null)
 			{

@@ -13,6 +13,8 @@ launch() # [old]: another app is installed, and the old copy too when asked
 
 launch old; [ ! -e "$data/Apps/$name" ] && [ -d "$data/Apps/Other" ]; check $? "job 1: the old copy is removed, other apps stay"
 launch && [ "$out" = "bundled copy started" ]; check $? "job 2: with no old copy the bundled copy still starts"
+out=$(cd / && XDG_DATA_HOME=$data mono "$OLDPWD/bin/VelroMex.exe" 2>&1); [ "$out" = "bundled copy started" ]
+check $? "job 2: started from another folder, the bundled copy still starts"
 
 echo "$pass passed, $fail failed"
 [ "$fail" = 0 ]
