@@ -1,6 +1,5 @@
 using System;
 using System.Reflection;
-using System.Security.Cryptography.X509Certificates;
 using System.Diagnostics;
 using System.Deployment.Application;
 
